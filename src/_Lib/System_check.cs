@@ -1,0 +1,240 @@
+using System;
+using System.Collections;
+using System.Globalization;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Text;
+using Elrevia.Delphi;
+
+namespace Elrevia.Delphi.System
+{
+    public interface IProxySystemSupport
+    {
+        bool GetMethodAddress(a AClass, [In] string AName, out MemberInfo ACode);
+    }
+
+    public delegate void _FinalizeHandler();
+
+    public partial class Unit
+    {
+        public static Encoding AnsiEncoding;
+
+        public static readonly ushort[][] MonthDays;
+
+        public static int RandSeed;
+
+        [ThreadStatic]
+        public static object ThreadData;
+
+        public static bool TraditionalClassNames;
+
+        public static IProxySystemSupport ProxySystemSupport;
+
+        internal static global::System.Globalization.CultureInfo overrideUICulture;
+
+        internal static global::System.Threading.Thread LMainThread;
+
+        internal static int LastRandSeed;
+
+        internal static Hashtable MetaTypeMap;
+
+        internal static _FinalizeHandler OnProcessExit;
+
+        static Unit()
+        {
+            MonthDays = new ushort[][]
+            {
+                new ushort[12]
+                {
+                    31,
+                    28,
+                    31,
+                    30,
+                    31,
+                    30,
+                    31,
+                    31,
+                    30,
+                    31,
+                    30,
+                    31
+                },
+                new ushort[12]
+                {
+                    31,
+                    29,
+                    31,
+                    30,
+                    31,
+                    30,
+                    31,
+                    31,
+                    30,
+                    31,
+                    30,
+                    31
+                }
+            };
+            RandSeed = 0;
+            TraditionalClassNames = false;
+            ProxySystemSupport = null;
+            overrideUICulture = null;
+            LastRandSeed = -1;
+            InitializeUnit();
+        }
+
+        internal static global::System.Globalization.CultureInfo FindCultureByLanguage([In] string Lang)
+        {
+            if (CompareStrings(Lang, string.Empty) != 0)
+            {
+                if (Lang?.Length == 3)
+                {
+                    CultureInfo[] cultures = global::System.Globalization.CultureInfo.GetCultures(CultureTypes.SpecificCultures);
+                    int num = ((cultures != null) ? cultures.Length : 0) - 1;
+                    int num2 = 0;
+                    if (num >= num2)
+                    {
+                        num++;
+                        int num3 = num2;
+                        do
+                        {
+                            if (string.Compare(cultures[num3].ThreeLetterWindowsLanguageName, Lang, ignoreCase: true) == 0)
+                            {
+                                return cultures[num3];
+                            }
+                            num3++;
+                        }
+                        while (num3 != num);
+                    }
+                }
+                else
+                {
+                    CultureInfo[] cultures2 = global::System.Globalization.CultureInfo.GetCultures(CultureTypes.NeutralCultures);
+                    int num4 = ((cultures2 != null) ? cultures2.Length : 0) - 1;
+                    int num5 = 0;
+                    if (num4 >= num5)
+                    {
+                        num4++;
+                        int num6 = num5;
+                        do
+                        {
+                            if (string.Compare(cultures2[num6].ThreeLetterWindowsLanguageName, 0, Lang, 0, 2, ignoreCase: true) == 0)
+                            {
+                                return cultures2[num6];
+                            }
+                            num6++;
+                        }
+                        while (num6 != num4);
+                    }
+                }
+            }
+            return null;
+        }
+
+        internal static void InitMetaTypeMap()
+        {
+            if (MetaTypeMap == null)
+            {
+                MetaTypeMap = new Hashtable();
+            }
+        }
+
+        public static a GetMetaType(RuntimeTypeHandle ATypeHandle)
+        {
+            InitMetaTypeMap();
+            a metaType = MetaTypeMap[ATypeHandle] as a;
+            if (metaType == null)
+            {
+                Type typeFromHandle = Type.GetTypeFromHandle(ATypeHandle);
+                Type type = typeFromHandle;
+                if (!type.IsSubclassOf(typeof(a)))
+                {
+                    type = type.GetNestedType("@Meta" + ((MemberInfo)type).Name, BindingFlags.Public | BindingFlags.NonPublic);
+                }
+                if (type != null)
+                {
+                    metaType = type.GetField("@Instance").GetValue(null) as a;
+                }
+                else
+                {
+                    Type baseType = typeFromHandle.BaseType;
+                    if (baseType != null)
+                    {
+                        a baseMetaType = GetMetaType(baseType.TypeHandle);
+                        Type metaClassType = baseMetaType.GetType();
+                        if (metaClassType.IsSubclassOf(typeof(a)))
+                        {
+                            ConstructorInfo constructor = metaClassType.GetConstructor(Type.EmptyTypes);
+                            if (constructor != null)
+                            {
+                                metaType = constructor.Invoke(null) as a;
+                                metaType.SetInstanceType(ATypeHandle);
+                            }
+                        }
+                    }
+                    if (metaType == null)
+                    {
+                        metaType = new a(ATypeHandle);
+                    }
+                }
+                MetaTypeMap.Add(ATypeHandle, metaType);
+            }
+            return metaType;
+        }
+
+        public static int StringLength([In] string Dest)
+        {
+            int result = 0;
+            if (!((object)Dest is null))
+            {
+                result = Dest?.Length ?? 0;
+            }
+            return result;
+        }
+
+        public static int CompareStrings([In] string L, [In] string R)
+        {
+            int num = StringLength(L);
+            int num2 = StringLength(R);
+            for (int i = 1; i <= num && i <= num2; i++)
+            {
+                uint num3 = L[i - 1];
+                uint num4 = R[i - 1];
+                if (num3 != num4)
+                {
+                    if (num3 < num4)
+                    {
+                        return -1;
+                    }
+                    return 1;
+                }
+            }
+            if (num > num2)
+            {
+                return 1;
+            }
+            if (num < num2)
+            {
+                return -1;
+            }
+            return 0;
+        }
+
+        internal static void ProcessExitHook(object sender, EventArgs eventArgs)
+        {
+            if (OnProcessExit is object)
+            {
+                OnProcessExit();
+                OnProcessExit = null;
+            }
+        }
+
+        public static void InitializeUnit()
+        {
+            global::System.AppDomain.CurrentDomain.ProcessExit += ProcessExitHook;
+            AnsiEncoding = Encoding.Default;
+            LMainThread = global::System.Threading.Thread.CurrentThread;
+            InitUILocale();
+        }
+    }
+}
