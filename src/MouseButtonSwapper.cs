@@ -13,6 +13,12 @@ namespace MouseButtonSwapper {
 
   public class Unit {
     [STAThread]
+    public static void Main()
+    {
+      @MouseButtonSwapper();
+    }
+
+    [STAThread]
     public static void @MouseButtonSwapper() 
     {
       global::System.Windows.Forms.Application.Run(new TMainForm());

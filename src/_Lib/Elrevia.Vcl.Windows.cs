@@ -11,6 +11,13 @@ using Elrevia.Delphi.System;
 using Elrevia.Vcl.Types;
 
 public class Unit {
+    #region Constants
+    public const int @SM_SWAPBUTTON = 23;
+    public const uint @SPI_SETMOUSEBUTTONSWAP = 0x0021;
+    public const uint @SPIF_UPDATEINIFILE = 1;
+    public const uint @SPIF_SENDCHANGE = 2;
+    #endregion
+
     #region External : GetSystemMetrics
     [DllImport("user32.dll", CharSet=CharSet.Ansi, SetLastError=true, EntryPoint="GetSystemMetrics")]
     public static extern int @GetSystemMetrics([In][MarshalAs(UnmanagedType.I4)] int @nIndex);
