@@ -13,11 +13,11 @@ namespace Elrevia.Delphi.System
         }
     }
 
-    public class a
+    public class TClass
     {
         public RuntimeTypeHandle InstanceTypeHandle;
 
-        public a(RuntimeTypeHandle ATypeHandle)
+        public TClass(RuntimeTypeHandle ATypeHandle)
         {
             SetInstanceType(ATypeHandle);
         }

@@ -10,7 +10,7 @@ namespace Elrevia.Delphi.System
 {
     public interface IProxySystemSupport
     {
-        bool GetMethodAddress(a AClass, [In] string AName, out MemberInfo ACode);
+        bool GetMethodAddress(TClass AClass, [In] string AName, out MemberInfo ACode);
     }
 
     public delegate void _FinalizeHandler();
@@ -139,42 +139,42 @@ namespace Elrevia.Delphi.System
             }
         }
 
-        public static a GetMetaType(RuntimeTypeHandle ATypeHandle)
+        public static TClass GetMetaType(RuntimeTypeHandle ATypeHandle)
         {
             InitMetaTypeMap();
-            a metaType = MetaTypeMap[ATypeHandle] as a;
+            TClass metaType = MetaTypeMap[ATypeHandle] as TClass;
             if (metaType == null)
             {
                 Type typeFromHandle = Type.GetTypeFromHandle(ATypeHandle);
                 Type type = typeFromHandle;
-                if (!type.IsSubclassOf(typeof(a)))
+                if (!type.IsSubclassOf(typeof(TClass)))
                 {
                     type = type.GetNestedType("@Meta" + ((MemberInfo)type).Name, BindingFlags.Public | BindingFlags.NonPublic);
                 }
                 if (type != null)
                 {
-                    metaType = type.GetField("@Instance").GetValue(null) as a;
+                    metaType = type.GetField("@Instance").GetValue(null) as TClass;
                 }
                 else
                 {
                     Type baseType = typeFromHandle.BaseType;
                     if (baseType != null)
                     {
-                        a baseMetaType = GetMetaType(baseType.TypeHandle);
+                        TClass baseMetaType = GetMetaType(baseType.TypeHandle);
                         Type metaClassType = baseMetaType.GetType();
-                        if (metaClassType.IsSubclassOf(typeof(a)))
+                        if (metaClassType.IsSubclassOf(typeof(TClass)))
                         {
                             ConstructorInfo constructor = metaClassType.GetConstructor(Type.EmptyTypes);
                             if (constructor != null)
                             {
-                                metaType = constructor.Invoke(null) as a;
+                                metaType = constructor.Invoke(null) as TClass;
                                 metaType.SetInstanceType(ATypeHandle);
                             }
                         }
                     }
                     if (metaType == null)
                     {
-                        metaType = new a(ATypeHandle);
+                        metaType = new TClass(ATypeHandle);
                     }
                 }
                 MetaTypeMap.Add(ATypeHandle, metaType);
