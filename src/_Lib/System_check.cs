@@ -90,41 +90,39 @@ namespace Elrevia.Delphi.System
                 if (Lang?.Length == 3)
                 {
                     CultureInfo[] cultures = global::System.Globalization.CultureInfo.GetCultures(CultureTypes.SpecificCultures);
-                    int num = ((cultures != null) ? cultures.Length : 0) - 1;
-                    int num2 = 0;
-                    if (num >= num2)
+                    int high = ((cultures != null) ? cultures.Length : 0) - 1;
+                    if (high >= 0)
                     {
-                        num++;
-                        int num3 = num2;
+                        high++;
+                        int i = 0;
                         do
                         {
-                            if (string.Compare(cultures[num3].ThreeLetterWindowsLanguageName, Lang, ignoreCase: true) == 0)
+                            if (string.Compare(cultures[i].ThreeLetterWindowsLanguageName, Lang, ignoreCase: true) == 0)
                             {
-                                return cultures[num3];
+                                return cultures[i];
                             }
-                            num3++;
+                            i++;
                         }
-                        while (num3 != num);
+                        while (i != high);
                     }
                 }
                 else
                 {
-                    CultureInfo[] cultures2 = global::System.Globalization.CultureInfo.GetCultures(CultureTypes.NeutralCultures);
-                    int num4 = ((cultures2 != null) ? cultures2.Length : 0) - 1;
-                    int num5 = 0;
-                    if (num4 >= num5)
+                    CultureInfo[] cultures = global::System.Globalization.CultureInfo.GetCultures(CultureTypes.NeutralCultures);
+                    int high = ((cultures != null) ? cultures.Length : 0) - 1;
+                    if (high >= 0)
                     {
-                        num4++;
-                        int num6 = num5;
+                        high++;
+                        int i = 0;
                         do
                         {
-                            if (string.Compare(cultures2[num6].ThreeLetterWindowsLanguageName, 0, Lang, 0, 2, ignoreCase: true) == 0)
+                            if (string.Compare(cultures[i].ThreeLetterWindowsLanguageName, 0, Lang, 0, 2, ignoreCase: true) == 0)
                             {
-                                return cultures2[num6];
+                                return cultures[i];
                             }
-                            num6++;
+                            i++;
                         }
-                        while (num6 != num4);
+                        while (i != high);
                     }
                 }
             }
@@ -149,7 +147,7 @@ namespace Elrevia.Delphi.System
                 Type type = typeFromHandle;
                 if (!type.IsSubclassOf(typeof(TClass)))
                 {
-                    type = type.GetNestedType("@Meta" + ((MemberInfo)type).Name, BindingFlags.Public | BindingFlags.NonPublic);
+                    type = type.GetNestedType("@Meta" + type.Name, BindingFlags.Public | BindingFlags.NonPublic);
                 }
                 if (type != null)
                 {
@@ -185,35 +183,35 @@ namespace Elrevia.Delphi.System
         public static int StringLength([In] string Dest)
         {
             int result = 0;
-            if (!((object)Dest is null))
+            if (!(Dest is null))
             {
-                result = Dest?.Length ?? 0;
+                result = Dest.Length;
             }
             return result;
         }
 
         public static int CompareStrings([In] string L, [In] string R)
         {
-            int num = StringLength(L);
-            int num2 = StringLength(R);
-            for (int i = 1; i <= num && i <= num2; i++)
+            int lengthL = StringLength(L);
+            int lengthR = StringLength(R);
+            for (int i = 1; i <= lengthL && i <= lengthR; i++)
             {
-                uint num3 = L[i - 1];
-                uint num4 = R[i - 1];
-                if (num3 != num4)
+                uint charL = L[i - 1];
+                uint charR = R[i - 1];
+                if (charL != charR)
                 {
-                    if (num3 < num4)
+                    if (charL < charR)
                     {
                         return -1;
                     }
                     return 1;
                 }
             }
-            if (num > num2)
+            if (lengthL > lengthR)
             {
                 return 1;
             }
-            if (num < num2)
+            if (lengthL < lengthR)
             {
                 return -1;
             }
