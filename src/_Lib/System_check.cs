@@ -5,9 +5,35 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Text;
 using Elrevia.Delphi;
+using Microsoft.Win32;
 
 namespace Elrevia.Delphi.System
 {
+    public struct LongBool
+    {
+        public int Value;
+
+        public static implicit operator bool(LongBool AValue)
+        {
+            return AValue.Value != 0;
+        }
+    }
+
+    public class TClass
+    {
+        public RuntimeTypeHandle InstanceTypeHandle;
+
+        public TClass(RuntimeTypeHandle ATypeHandle)
+        {
+            SetInstanceType(ATypeHandle);
+        }
+
+        public void SetInstanceType(RuntimeTypeHandle ATypeHandle)
+        {
+            InstanceTypeHandle = ATypeHandle;
+        }
+    }
+
     public interface IProxySystemSupport
     {
         bool GetMethodAddress(TClass AClass, [In] string AName, out MemberInfo ACode);
@@ -224,6 +250,20 @@ namespace Elrevia.Delphi.System
             {
                 OnProcessExit();
                 OnProcessExit = null;
+            }
+        }
+
+        internal static void InitUILocale()
+        {
+            RegistryKey key = Registry.CurrentUser.OpenSubKey("Software\\Elrevia\\Locales");
+            if (key != null)
+            {
+                overrideUICulture = FindCultureByLanguage(key.GetValue(AppDomain.CurrentDomain.FriendlyName) as string);
+                key.Close();
+                if (overrideUICulture != null)
+                {
+                    LMainThread.CurrentUICulture = overrideUICulture;
+                }
             }
         }
 
